@@ -1,0 +1,7 @@
+namespace Innkeep.Services.Interfaces.Db
+{
+    public interface ITransactionDbSettingsService
+    {
+        string CurrentConnectionString { get; }
+    }
+}

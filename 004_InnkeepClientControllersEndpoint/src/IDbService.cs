@@ -1,0 +1,7 @@
+namespace Innkeep.Services.Interfaces
+{
+    public interface IDbService<T>
+    {
+        T CurrentItem { get; }
+    }
+}

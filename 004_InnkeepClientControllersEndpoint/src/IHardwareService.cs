@@ -1,0 +1,7 @@
+namespace Innkeep.Services.Interfaces.Hardware
+{
+    public interface IHardwareService
+    {
+        string ClientIdentifier { get; }
+    }
+}

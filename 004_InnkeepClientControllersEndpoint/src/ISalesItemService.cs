@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Innkeep.Services.Client.Interfaces.Pos
+{
+    public interface ISalesItemService
+    {
+        Task Load();
+    }
+}
